@@ -93,12 +93,12 @@ public static partial class Host
         return body;
     }
 
-    // A prefab stays inactive: only its copies play.
+    // A prefab is kept out of the scene: only its copies play.
     static GameObject Prefab(string name, int layer)
     {
         GameObject prefab = Body(name, layer, 0f, 0f);
         prefab.AddComponent<Rigidbody2D>();
-        prefab.SetActive(false);
+        Engine.Objects.Remove(prefab);
         return prefab;
     }
 
