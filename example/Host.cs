@@ -49,7 +49,7 @@ public static partial class Host
         {
             Mouse.current.position.value = new Vector2(float.Parse(m.Groups["x"].Value), float.Parse(m.Groups["y"].Value));
         }
-        else if (line.Trim() == "click")
+        else if (m.Value == "click")
         {
             Mouse.current.leftButton.Set(true);
             Mouse.current.leftButton.Set(false);

@@ -47,13 +47,16 @@ namespace UnityEngine
                 Physics();
             }
             Call("Update");
-            foreach (var r in routines.Where(r => Time.time >= r.due - 0.001f).ToList())
+            foreach (var r in routines.Where(r => Due(r.due)).ToList())
             {
                 routines.Remove(r);
                 Run(r.owner, r.steps);
             }
-            destroys.Where(d => Time.time >= d.Value - 0.001f).Select(d => d.Key).ToList().ForEach(Remove);
+            destroys.Where(d => Due(d.Value)).Select(d => d.Key).ToList().ForEach(Remove);
         }
+
+        // Sums of 0.02 s drift: 1 ms of slack ends a wait on its frame.
+        static bool Due(float at) => Time.time >= at - 0.001f;
 
         internal static void Run(MonoBehaviour owner, IEnumerator steps)
         {
