@@ -36,7 +36,6 @@ public class RedEnemy : MonoBehaviour
 
             if(distance <= 10)
             {
-                distance = Vector3.Distance(transform.position, player.transform.position);
                 transform.position = Vector3.MoveTowards(transform.position, player.transform.position, speed * Time.deltaTime);
             }
         }
